@@ -1514,9 +1514,8 @@ namespace CylaTo.Data
                     {
                         return;
                     }
-                    // This return fires only when the index is greater than the table length. An
-                    // index equal to toneTable.Length still passes this check.
-                    if (DataDefine.toneTable.Length < StartToneIndex + freq)
+                    // The run ends at the first index past the last entry of the tone table.
+                    if (DataDefine.toneTable.Length <= StartToneIndex + freq)
                     {
                         return;
                     }
@@ -1559,7 +1558,7 @@ namespace CylaTo.Data
                         freq = -(i * Step);
                     }
 
-                    if (DataDefine.toneTable.Length < StartToneIndex + freq)
+                    if (DataDefine.toneTable.Length <= StartToneIndex + freq)
                     {
                         return;
                     }
