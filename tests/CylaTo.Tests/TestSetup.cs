@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using CylaTo.Data;
 using CylaTo.Licenses;
 using Xunit;
@@ -29,6 +30,14 @@ namespace CylaTo.Tests
             ETPData.KeyData = new KeyData(kind, CompanyType.General, models);
             ETPData.Instance = new EepromData(8192, 256);
             return ETPData.Instance;
+        }
+
+        /// <summary>
+        /// A control of a form, by its field name.
+        /// </summary>
+        public static T Control<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
     }
 }
