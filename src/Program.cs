@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using CylaTo.Data;
 using CylaTo.Licenses;
+using CylaTo.UI;
 
 namespace CylaTo
 {
@@ -26,6 +27,7 @@ namespace CylaTo
 
             ETPData.KeyData = keyData;
             ETPData.Instance = new EepromData(8192, 256);
+            Application.Run(new FormMain());
         }
     }
 }

@@ -13,6 +13,7 @@ namespace CylaTo.Data
     ///        tone is DCS
     ///  13    selcall (index into DataDefine.selCallTable)
     ///  14-15 custom tone: CTCSS in 0.1 Hz, or the DCS code
+    /// Frequencies are stored on the step grid of the model last applied by SetFreq.
     /// Tones, inverts, band and power are held here when set, until CompileRxMode or
     /// CompileTxMode writes them; otherwise, and after Reverse, they are read from the image.
     /// </summary>
@@ -23,6 +24,7 @@ namespace CylaTo.Data
         private readonly int _address;
         private decimal _minFreq;
         private decimal _maxFreq;
+        private decimal _step;
 
         private int? _rxToneIndex;
         private int? _txToneIndex;
@@ -173,7 +175,7 @@ namespace CylaTo.Data
         /// </summary>
         public bool IsEnabled()
         {
-            return RxFreq >= _minFreq && RxFreq <= _maxFreq;
+            return InRange(RxFreq);
         }
 
         /// <summary>
@@ -185,8 +187,9 @@ namespace CylaTo.Data
         {
             _minFreq = minFreq;
             _maxFreq = maxFreq;
-            RxFreq = Fit(RxFreq, step);
-            TxFreq = Fit(TxFreq, step);
+            _step = step;
+            RxFreq = InRange(RxFreq) ? RxFreq : 0;
+            TxFreq = InRange(TxFreq) ? TxFreq : 0;
             CompileRxMode();
             CompileTxMode();
         }
@@ -254,6 +257,10 @@ namespace CylaTo.Data
 
         private void SetHz(int address, decimal freq)
         {
+            if (_step > 0)
+            {
+                freq = Math.Round(freq * 1000 / _step, MidpointRounding.AwayFromZero) * _step / 1000;
+            }
             BitConverter.GetBytes(Convert.ToUInt32(Math.Max(freq, 0) * 1000000)).CopyTo(_etpData, address);
         }
 
@@ -262,17 +269,9 @@ namespace CylaTo.Data
             BitConverter.GetBytes(Convert.ToUInt16(value)).CopyTo(_etpData, _address + 14);
         }
 
-        private decimal Fit(decimal freq, decimal step)
+        private bool InRange(decimal freq)
         {
-            if (freq < _minFreq || freq > _maxFreq)
-            {
-                return 0;
-            }
-            if (step <= 0)
-            {
-                return freq;
-            }
-            return Math.Round(freq * 1000 / step) * step / 1000;
+            return freq >= _minFreq && freq <= _maxFreq;
         }
 
         private int NameAddress()

@@ -44,6 +44,23 @@ namespace CylaTo.Tests
         }
 
         [Fact]
+        public void FrequenciesStayOnTheStepGridAndInTheRangeOfTheModel()
+        {
+            EepromData image = TestSetup.Start(ProgramType.Full);
+            Channel channel = image.Channels.Channel[0];
+            channel.RxFreq = 150.0126m;
+            channel.TxFreq = 173.5m;
+            Assert.Equal(150.015m, channel.RxFreq);
+            Assert.True(channel.IsEnabled());
+
+            image.Model = ModelType.EP200;
+
+            Assert.Equal(0m, channel.RxFreq);
+            Assert.Equal(0m, channel.TxFreq);
+            Assert.False(channel.IsEnabled());
+        }
+
+        [Fact]
         public void NamesAreUpperCaseOnEpAndTakeHangulIn14BytesOnIqChannelsUpTo127()
         {
             EepromData image = TestSetup.Start(ProgramType.Full);

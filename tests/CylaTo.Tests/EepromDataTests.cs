@@ -92,8 +92,8 @@ namespace CylaTo.Tests
             EepromData image = NewImage(ProgramType.Full, BaseModelType.EP, ModelType.EP100);
             Channel[] channels = image.Channels.Channel;
 
-            image.AutoGenerator(AutoEditTarget.RX, 1, 4, 140m, 0.0125m, BandType.Narrow, SwitchType.On, Direction.Increase, 2, 0);
-            Assert.Equal(new[] { 140m, 140m, 140.0125m, 140.0125m }, new[] { channels[0].RxFreq, channels[1].RxFreq, channels[2].RxFreq, channels[3].RxFreq });
+            image.AutoGenerator(AutoEditTarget.RX, 1, 4, 140m, 0.025m, BandType.Narrow, SwitchType.On, Direction.Increase, 2, 0);
+            Assert.Equal(new[] { 140m, 140m, 140.025m, 140.025m }, new[] { channels[0].RxFreq, channels[1].RxFreq, channels[2].RxFreq, channels[3].RxFreq });
             Assert.Equal(0m, channels[0].TxFreq);
 
             image.AutoGenerator(AutoEditTarget.Both, 5, 7, 150m, 0.025m, BandType.Wide, SwitchType.Off, Direction.Increase, 1, 10);

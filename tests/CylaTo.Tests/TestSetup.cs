@@ -39,5 +39,14 @@ namespace CylaTo.Tests
         {
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
+
+        /// <summary>
+        /// Calls a private method of a form, such as the part of a menu handler after its dialog
+        /// returned.
+        /// </summary>
+        public static void Invoke(object form, string name, params object[] args)
+        {
+            form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
     }
 }
