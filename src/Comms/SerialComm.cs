@@ -46,9 +46,6 @@ namespace CylaTo.Comms
 
       port = targetPort; //COM port set
       port.Handshake = Handshake.None;
-      // A threshold of 1 raises DataReceived for every byte, though this class polls BytesToRead
-      // itself.
-      port.ReceivedBytesThreshold = 1;
       port.RtsEnable = true;
       port.DtrEnable = true;
       port.ReadTimeout = 2000;
@@ -843,7 +840,6 @@ namespace CylaTo.Comms
         // changes only the timeouts and handshake.
         port.BaudRate = 19200;
         port.Handshake = Handshake.None;
-        port.ReceivedBytesThreshold = 1;
         port.RtsEnable = true;
         port.DtrEnable = true;
         port.ReadTimeout = 1000;

@@ -1,12 +1,15 @@
 using System;
+using System.IO.Ports;
+using System.Threading;
 using System.Windows.Forms;
+using CylaTo.Comms;
 using CylaTo.Data;
 
 namespace CylaTo.UI
 {
     /// <summary>
     /// The main window: the channel list of the image, and the menus that open, save, clear and
-    /// edit it.
+    /// edit it and write, read and verify it on the radio.
     /// </summary>
     public class FormMain : Form
     {
@@ -21,9 +24,19 @@ namespace CylaTo.UI
         private ToolStripMenuItem menuEditAutoRx;
         private ToolStripMenuItem menuEditAutoTx;
         private ToolStripMenuItem menuEditToneAuto;
+        private ToolStripMenuItem menuRadio;
+        private ToolStripMenuItem menuRadioRead;
+        private ToolStripMenuItem menuRadioWrite;
+        private ToolStripMenuItem menuRadioVerify;
+        private ToolStripMenuItem menuRadioStop;
         private ListView listViewChannels;
         private StatusStrip statusStrip;
         private ToolStripStatusLabel labelStatus;
+        /// <summary>
+        /// The link of the transfer running, else null.
+        /// </summary>
+        private SerialComm serialComm;
+        private string lastVerify;
 
         public FormMain()
         {
@@ -45,6 +58,11 @@ namespace CylaTo.UI
             this.menuEditAutoRx = new ToolStripMenuItem("Auto Edit &RX...", null, this.menuEditAutoRx_Click);
             this.menuEditAutoTx = new ToolStripMenuItem("Auto Edit &TX...", null, this.menuEditAutoTx_Click);
             this.menuEditToneAuto = new ToolStripMenuItem("T&one Auto Edit...", null, this.menuEditToneAuto_Click);
+            this.menuRadio = new ToolStripMenuItem("&Radio");
+            this.menuRadioRead = new ToolStripMenuItem("&Read", null, this.menuRadioRead_Click);
+            this.menuRadioWrite = new ToolStripMenuItem("&Write", null, this.menuRadioWrite_Click);
+            this.menuRadioVerify = new ToolStripMenuItem("&Verify", null, this.menuRadioVerify_Click);
+            this.menuRadioStop = new ToolStripMenuItem("&Stop", null, this.menuRadioStop_Click);
             this.listViewChannels = new ListView();
             this.statusStrip = new StatusStrip();
             this.labelStatus = new ToolStripStatusLabel();
@@ -70,10 +88,16 @@ namespace CylaTo.UI
             this.menuEditAutoRx,
             this.menuEditAutoTx,
             this.menuEditToneAuto});
+            this.menuRadio.DropDownItems.AddRange(new ToolStripItem[] {
+            this.menuRadioRead,
+            this.menuRadioWrite,
+            this.menuRadioVerify,
+            this.menuRadioStop});
             this.menuStrip.Items.AddRange(new ToolStripItem[] {
             this.menuFile,
             this.menuModel,
-            this.menuEdit});
+            this.menuEdit,
+            this.menuRadio});
             this.menuStrip.Name = "menuStrip";
             // 
             // listViewChannels
@@ -97,6 +121,8 @@ namespace CylaTo.UI
             // 
             this.statusStrip.Items.Add(this.labelStatus);
             this.statusStrip.Name = "statusStrip";
+            this.labelStatus.Spring = true;
+            this.labelStatus.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // FormMain
             // 
@@ -313,6 +339,100 @@ namespace CylaTo.UI
                 form.ShowDialog(this);
             }
             RefreshAll();
+        }
+
+        private void menuRadioRead_Click(object sender, EventArgs e)
+        {
+            StartTransfer("Read", comm => comm.ProgramRead(false, 0, 0));
+        }
+
+        private void menuRadioWrite_Click(object sender, EventArgs e)
+        {
+            StartTransfer("Write", comm => comm.ProgramWrite(false, 0, 0));
+        }
+
+        private void menuRadioVerify_Click(object sender, EventArgs e)
+        {
+            StartTransfer("Verify", comm => comm.ProgramVerify(false, 0, 0));
+        }
+
+        private void menuRadioStop_Click(object sender, EventArgs e)
+        {
+            if (serialComm != null)
+            {
+                serialComm.SetStop(true);
+            }
+        }
+
+        /// <summary>
+        /// Finds the radio and runs one transfer off the UI thread; its messages go to the status
+        /// line.
+        /// </summary>
+        private void StartTransfer(string name, Func<SerialComm, bool> transfer)
+        {
+            menuRadioRead.Enabled = menuRadioWrite.Enabled = menuRadioVerify.Enabled = false;
+            SetStatus("Searching for the radio...");
+            new Thread(() =>
+            {
+                bool done = false;
+                string error = null;
+                try
+                {
+                    SerialPort port = SerialComm.PortFind();
+                    if (port != null)
+                    {
+                        serialComm = new SerialComm(port, ETPData.Instance.Data);
+                        serialComm.OnStatus += this.serialComm_Message;
+                        serialComm.OnData += this.serialComm_Message;
+                        serialComm.OnVerify += this.serialComm_OnVerify;
+                        done = transfer(serialComm);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    error = ex.Message;
+                }
+                BeginInvoke((MethodInvoker)(() => FinishTransfer(name, done, error)));
+            }) { IsBackground = true }.Start();
+        }
+
+        private void FinishTransfer(string name, bool done, string error)
+        {
+            SerialComm comm = serialComm;
+            serialComm = null;
+            menuRadioRead.Enabled = menuRadioWrite.Enabled = menuRadioVerify.Enabled = true;
+            if (done)
+            {
+                if (name == "Read")
+                {
+                    ApplyModel(ModelOfImage(), SystemCommand.Load);
+                }
+                SetStatus(name + " done");
+            }
+            else if (comm == null)
+            {
+                SetStatus(error ?? "No radio found");
+            }
+            else if (comm.VerifyFail)
+            {
+                SetStatus(string.Format("Verify failed at {0}: image 0x{1:X2}, radio 0x{2:X2}",
+                    lastVerify.Substring(lastVerify.IndexOf("0x")), comm.MemoryValue, comm.DeviceValue));
+            }
+            else
+            {
+                SetStatus(name + " failed" + (error == null ? string.Empty : ": " + error));
+            }
+        }
+
+        private void serialComm_Message(object sender, MyArgs e)
+        {
+            BeginInvoke((MethodInvoker)(() => SetStatus(e.Message)));
+        }
+
+        private void serialComm_OnVerify(object sender, MyArgs e)
+        {
+            lastVerify = e.Message;
+            BeginInvoke((MethodInvoker)(() => SetStatus(e.Message)));
         }
     }
 }

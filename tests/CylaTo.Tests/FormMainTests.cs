@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using CylaTo.Data;
 using CylaTo.Licenses;
@@ -98,6 +100,40 @@ namespace CylaTo.Tests
                 Assert.Equal(DataDefine.toneTable[78], Cell(form, 3, 3));
                 Assert.Equal("150.025000", Cell(form, 3, 2));
             }
+        }
+
+        [Fact]
+        public void WriteThenReadFromTheRadioMenuRestoresTheChannelsAndTheModel()
+        {
+            EepromData image = TestSetup.Start(ProgramType.Full);
+            using (new RadioStandIn(DataDefine.PROG_ACK3, "/dev/ttyUSB8"))
+            using (FormMain form = new FormMain())
+            {
+                form.Show();
+                ChooseModel(form, ModelType.ES200);
+                image.Channels.Channel[2].RxFreq = 200.5m;
+                TestSetup.Control<ToolStripMenuItem>(form, "menuRadioWrite").PerformClick();
+                WaitForStatus(form, "Write done");
+                ChooseModel(form, ModelType.EP100);
+
+                TestSetup.Control<ToolStripMenuItem>(form, "menuRadioRead").PerformClick();
+                WaitForStatus(form, "Read done");
+
+                Assert.Equal(ModelType.ES200, image.Model);
+                Assert.Equal("200.500000", Cell(form, 3, 1));
+            }
+        }
+
+        static void WaitForStatus(FormMain form, string status)
+        {
+            ToolStripStatusLabel label = TestSetup.Control<ToolStripStatusLabel>(form, "labelStatus");
+            DateTime until = DateTime.Now.AddSeconds(60);
+            while (label.Text != status && !label.Text.EndsWith("failed") && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.Equal(status, label.Text);
         }
     }
 }
