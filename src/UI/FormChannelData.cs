@@ -1328,8 +1328,9 @@ namespace CylaTo.UI
                 strNudValue = "0";
             }
 
-            // The 10..300 range is enforced only on IQ. Other models keep this field disabled.
-            if (ETPData.Instance.BaseModel == BaseModelType.IQ)
+            // The 10..300 range is enforced only on IQ while the field is enabled (custom CTC tone
+            // on). Other models keep this field disabled. Mono validates disabled fields on Close.
+            if (ETPData.Instance.BaseModel == BaseModelType.IQ && nudCustomToneData.Enabled)
             {
                 // Parsing with Double and casting truncates. "300.9" becomes 300 and passes; "9.9"
                 // becomes 9 and fails. Empty text is treated as 0 and rejected.

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using CylaTo.Data;
 using CylaTo.Licenses;
@@ -63,6 +64,46 @@ namespace CylaTo.Tests
             Assert.Equal("GATE", channel.ChannelName);
             Assert.Equal(SwitchType.Off, channel.Scan);
             Assert.True(channel.Enabled);
+        }
+
+        [Fact]
+        public void OkClosesAnIqChannelWhoseCustomToneIsOff()
+        {
+            EepromData image = TestSetup.Start(ProgramType.Full);
+            image.LastSystemCommand = SystemCommand.ChangeModelAndClear;
+            image.BaseModel = BaseModelType.IQ;
+            image.Model = ModelType.IQ100;
+            image.Clear();
+            bool messageShown = false;
+            using (FormChannelData form = new FormChannelData(5))
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                // A message box would hold the test in its modal loop: close it and fail.
+                timer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (open.GetType().DeclaringType == typeof(MessageBox))
+                        {
+                            messageShown = true;
+                            open.Close();
+                        }
+                    }
+                };
+                timer.Start();
+                form.Show();
+                TestSetup.Control<NumericUpDown>(form, "numericUpDownRxFrequency").Value = 138.5m;
+                TestSetup.Control<NumericUpDown>(form, "numericUpDownTxFrequency").Value = 138.5m;
+                TestSetup.Control<TextBox>(form, "textBoxChannelName").Text = "PORT";
+                TestSetup.Control<Button>(form, "buttonOK").PerformClick();
+
+                Assert.False(messageShown);
+                Assert.False(form.Visible);
+            }
+
+            Channel channel = image.Channels.Channel[4];
+            channel.Reverse();
+            Assert.Equal(new object[] { 138.5m, 138.5m, "PORT" }, new object[] { channel.RxFreq, channel.TxFreq, channel.ChannelName });
         }
 
         [Fact]
