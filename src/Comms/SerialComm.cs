@@ -160,9 +160,8 @@ namespace CylaTo.Comms
 
         rb = 0x00;
         sender.Initialize();
-        // Header checksum is the low byte of command plus both address bytes, then both
-        // last-address bytes are added outside the mask, so the result can exceed 0xFF and must
-        // stay below 256 for Convert.ToByte below not to throw.
+        // Header checksum is the low byte of the sum of command, both address bytes and both
+        // last-address bytes: + binds tighter than &, so the mask covers the whole sum.
         checksum = (0xFF & (DataDefine.PROG_WRITE + ((addr & 0xFF00) / 256) + (addr & 0xFF)) + ((last_addr & 0xFF00) / 256) + (last_addr & 0xFF));
         sender[0] = 0x05;
         sender[1] = DataDefine.PROG_WRITE; //Command
@@ -304,9 +303,8 @@ namespace CylaTo.Comms
       int addr = 0, last_addr = 0, count = 32;
       int sent_chk = 0;
       int writer_addr = 0;
-      // Array.Initialize does not clear a byte array, so data left from earlier runs stays in the
-      // buffer apart from the ranges this read overwrites.
-      _etpData.Initialize();
+      // Cleared so that no data left from earlier runs stays outside the range this read fills.
+      Array.Clear(_etpData, 0, _etpData.Length);
 
       OnStatus(this, new MyArgs("Connecting..."));
 
@@ -845,8 +843,15 @@ namespace CylaTo.Comms
         port.ReadTimeout = 1000;
         port.WriteTimeout = 1000;
 
-        if (PortCheck(port))
-          return port;
+        try
+        {
+          if (PortCheck(port))
+            return port;
+        }
+        catch
+        {
+          port.Close();
+        }
       }
 
       return null;
@@ -862,8 +867,8 @@ namespace CylaTo.Comms
       var recv = new byte[100];
       byte rb = 0x00;
 
-      // Opening a port held by another program throws, which ends the whole search in PortFind
-      // rather than moving on to the next port.
+      // Opening a port held by another program, or writing or reading it, may throw; PortFind
+      // then closes the port and moves on to the next one.
       if (!port.IsOpen)
         port.Open();
 

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Threading;
@@ -79,15 +80,24 @@ namespace CylaTo.Tests
         }
 
         [Fact]
-        public void PortFindFindsTheRadioLinkedAsAUsbPort()
+        public void PortFindFindsTheRadioLinkedAsAUsbPortPastOneThatCannotOpen()
         {
             TestSetup.Start(ProgramType.Full);
             using (new RadioStandIn(DataDefine.PROG_ACK3, "/dev/ttyUSB9"))
             {
-                SerialPort port = SerialComm.PortFind();
+                // Not a terminal, so opening it throws; listed before the radio's link.
+                File.WriteAllText("/dev/ttyUSB7", string.Empty);
+                try
+                {
+                    SerialPort port = SerialComm.PortFind();
 
-                Assert.NotNull(port);
-                Assert.Equal("/dev/ttyUSB9", port.PortName);
+                    Assert.NotNull(port);
+                    Assert.Equal("/dev/ttyUSB9", port.PortName);
+                }
+                finally
+                {
+                    File.Delete("/dev/ttyUSB7");
+                }
             }
         }
     }
