@@ -978,7 +978,7 @@ namespace CylaTo.Data
                     }
                     if (Channels.Channel[20].RxFreq == 0 && Channels.Channel[20].TxFreq == 0)
                     {
-                        AutoGenerator(CylaTo.UI.AutoEditTarget.Both, 21, 21, Convert.ToDecimal(30.27), 0, BandType.Narrow, SwitchType.On, 0, 0);
+                        AutoGenerator(CylaTo.UI.AutoEditTarget.Both, 21, 21, Convert.ToDecimal(31.27), 0, BandType.Narrow, SwitchType.On, 0, 0);
                     }
                     if (Channels.Channel[21].RxFreq == 0 && Channels.Channel[21].TxFreq == 0)
                     {
@@ -1459,25 +1459,26 @@ namespace CylaTo.Data
         /// <summary>
         /// Writes the same layout that LoadFromFile expects: a flag byte of 0, "ETP02", 154 zero
         /// bytes, and then the whole buffer. Any exception returns false. In that case the stream
-        /// may be left open and the file partly written.
+        /// is closed and the file may be partly written.
         /// </summary>
         public bool SaveToFile(string filename)
         {
             try
             {
-                FileStream sw = new FileStream(filename, FileMode.Create);
-                sw.WriteByte(0); //SetEtpFile flag
-                sw.WriteByte(Convert.ToByte('E'));
-                sw.WriteByte(Convert.ToByte('T'));
-                sw.WriteByte(Convert.ToByte('P'));
-                sw.WriteByte(Convert.ToByte('0'));
-                sw.WriteByte(Convert.ToByte('2'));
-                for (int index = 0; index < 154; index++)
+                using (FileStream sw = new FileStream(filename, FileMode.Create))
                 {
-                    sw.WriteByte(0);
+                    sw.WriteByte(0); //SetEtpFile flag
+                    sw.WriteByte(Convert.ToByte('E'));
+                    sw.WriteByte(Convert.ToByte('T'));
+                    sw.WriteByte(Convert.ToByte('P'));
+                    sw.WriteByte(Convert.ToByte('0'));
+                    sw.WriteByte(Convert.ToByte('2'));
+                    for (int index = 0; index < 154; index++)
+                    {
+                        sw.WriteByte(0);
+                    }
+                    sw.Write(_etpData, 0, _etpData.Length);
                 }
-                sw.Write(_etpData, 0, _etpData.Length);
-                sw.Close();
             }
             catch
             {
