@@ -456,9 +456,9 @@ namespace CylaTo.UI
             // The channel range follows the loaded image, not the designer's limit of 255.
             this.nudStarCh.Maximum = (decimal)ETPData.Instance.MaxCH;
 
-            this.nudEndCh.Value = (decimal)ETPData.Instance.MaxCH;
             this.nudEndCh.Minimum = new decimal(1);
             this.nudEndCh.Maximum = (decimal)ETPData.Instance.MaxCH;
+            this.nudEndCh.Value = (decimal)ETPData.Instance.MaxCH;
 
             // Setting Value raises ValueChanged, which sets OK's enabled state against the range
             // given to the constructor.
@@ -526,7 +526,8 @@ namespace CylaTo.UI
             }
             if (e.KeyCode == Keys.Return)
             {
-                this.buttonOK_Click(sender, e);
+                // Does nothing while OK is disabled; otherwise the modal caller sees OK.
+                this.buttonOK.PerformClick();
             }
         }
 

@@ -899,11 +899,16 @@ namespace CylaTo.UI
             int iRxTone = this.comboBoxRxTone.SelectedIndex;
             this.comboBoxRxTone.BeginUpdate();
             this.comboBoxRxTone.Items.Clear();
+            // A sub-list keeps the entries of a chosen filter; only under "All" does it take the
+            // full table again.
+            if (this.rbToneAll.Checked)
+                this.comboBoxRxTone2.Items.Clear();
 
             foreach (string item in Utils.ChannelUtil.GetToneTable())
             {
                 this.comboBoxRxTone.Items.Add(item);
-                this.comboBoxRxTone2.Items.Add(item);
+                if (this.rbToneAll.Checked)
+                    this.comboBoxRxTone2.Items.Add(item);
             }
 
             // Restoring the index raises SelectedIndexChanged, which recomputes the Rx invert
@@ -914,11 +919,14 @@ namespace CylaTo.UI
             int iTxTone = this.comboBoxTxTone.SelectedIndex;
             this.comboBoxTxTone.BeginUpdate();
             this.comboBoxTxTone.Items.Clear();
+            if (this.rbToneAll.Checked)
+                this.comboBoxTxTone2.Items.Clear();
 
             foreach (string item in Utils.ChannelUtil.GetToneTable())
             {
                 this.comboBoxTxTone.Items.Add(item);
-                this.comboBoxTxTone2.Items.Add(item);
+                if (this.rbToneAll.Checked)
+                    this.comboBoxTxTone2.Items.Add(item);
             }
 
             this.comboBoxTxTone.SelectedIndex = iTxTone;
@@ -1219,6 +1227,7 @@ namespace CylaTo.UI
 
         private void textBoxChannelName_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            e.Cancel = false;
             if (ETPData.Instance.BaseModel == BaseModelType.IQ)
             {
                 if (!HanConv.CheckAbleChar(textBoxChannelName.Text))
@@ -1241,8 +1250,6 @@ namespace CylaTo.UI
                     }
                 }
             }
-
-            e.Cancel = false;
         }
 
         private void cbCustomDCS_CheckStateChanged(object sender, EventArgs e)

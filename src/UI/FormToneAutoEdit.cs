@@ -106,8 +106,8 @@ namespace CylaTo.UI
             this.cbTxToneCode.Name = "cbTxToneCode";
             this.cbTxToneCode.UseVisualStyleBackColor = true;
             // The form has KeyPreview on and its own KeyDown handler, so a key pressed here runs
-            // FormToneAutoEdit_KeyDown twice. The handler only copies selections, so a repeat
-            // gives the same result.
+            // FormToneAutoEdit_KeyDown twice. Return clicks OK each time, so a repeat gives the
+            // same result.
             this.cbTxToneCode.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormToneAutoEdit_KeyDown);
             // 
             // cbRxToneCode
@@ -522,8 +522,8 @@ namespace CylaTo.UI
 			}
 		}
 		/// <summary>
-		/// Escape closes the form, and a modal form closed this way reports Cancel. Return copies
-		/// the current selections the same way OK does.
+		/// Escape closes the form, and a modal form closed this way reports Cancel. Return clicks
+		/// OK, so the selections are copied and a modal caller sees OK.
 		/// </summary>
 		void FormToneAutoEdit_KeyDown (object sender, System.Windows.Forms.KeyEventArgs e)
 		{
@@ -533,7 +533,7 @@ namespace CylaTo.UI
 			}
 			if (e.KeyCode == System.Windows.Forms.Keys.Return)
 			{
-				this.buttonOK_Click (sender, e);
+				this.buttonOK.PerformClick ();
 			}
 		}
 		#endregion

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CylaTo.Data;
@@ -27,6 +28,31 @@ namespace CylaTo.Tests
             channel.ChannelName = "BASE";
             channel.Scan = SwitchType.On;
             return channel;
+        }
+
+        static int messagesShown;
+
+        /// <summary>
+        /// A message box would hold the test in its modal loop: the timer closes each one and
+        /// counts it.
+        /// </summary>
+        static Timer CloseMessageBoxes()
+        {
+            messagesShown = 0;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (open.GetType().DeclaringType == typeof(MessageBox))
+                    {
+                        messagesShown++;
+                        open.Close();
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         [Fact]
@@ -74,36 +100,40 @@ namespace CylaTo.Tests
             image.BaseModel = BaseModelType.IQ;
             image.Model = ModelType.IQ100;
             image.Clear();
-            bool messageShown = false;
             using (FormChannelData form = new FormChannelData(5))
-            using (Timer timer = new Timer { Interval = 100 })
+            using (CloseMessageBoxes())
             {
-                // A message box would hold the test in its modal loop: close it and fail.
-                timer.Tick += delegate
-                {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (open.GetType().DeclaringType == typeof(MessageBox))
-                        {
-                            messageShown = true;
-                            open.Close();
-                        }
-                    }
-                };
-                timer.Start();
                 form.Show();
                 TestSetup.Control<NumericUpDown>(form, "numericUpDownRxFrequency").Value = 138.5m;
                 TestSetup.Control<NumericUpDown>(form, "numericUpDownTxFrequency").Value = 138.5m;
                 TestSetup.Control<TextBox>(form, "textBoxChannelName").Text = "PORT";
                 TestSetup.Control<Button>(form, "buttonOK").PerformClick();
 
-                Assert.False(messageShown);
+                Assert.Equal(0, messagesShown);
                 Assert.False(form.Visible);
             }
 
             Channel channel = image.Channels.Channel[4];
             channel.Reverse();
             Assert.Equal(new object[] { 138.5m, 138.5m, "PORT" }, new object[] { channel.RxFreq, channel.TxFreq, channel.ChannelName });
+        }
+
+        [Fact]
+        public void AChannelNameTheModelCannotShowHoldsTheFocus()
+        {
+            SetUpChannel(TestSetup.Start(ProgramType.Full));
+            using (FormChannelData form = new FormChannelData(3))
+            using (CloseMessageBoxes())
+            {
+                form.Show();
+                TextBox name = TestSetup.Control<TextBox>(form, "textBoxChannelName");
+                name.Focus();
+                name.Text = "A~B";
+                TestSetup.Control<CheckBox>(form, "ckbScan").Focus();
+
+                Assert.Equal(1, messagesShown);
+                Assert.Same(name, form.ActiveControl);
+            }
         }
 
         [Fact]
@@ -119,6 +149,13 @@ namespace CylaTo.Tests
 
                 Assert.Equal(88.5m.ToString(), image.UCtcss.Tone3);
                 Assert.Equal(88.5m.ToString(), TestSetup.Control<ComboBox>(form, "comboBoxRxTone").Items[59]);
+
+                // Each tab switch refills the tone lists; a sub-list keeps one copy of its entries.
+                TestSetup.Control<TabControl>(form, "tabControl1").SelectedIndex = 0;
+                Assert.Equal(DataDefine.toneTable.Length, TestSetup.Control<ComboBox>(form, "comboBoxRxTone2").Items.Count);
+                TestSetup.Control<RadioButton>(form, "rbToneDCS").Checked = true;
+                TestSetup.Control<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                Assert.Equal(DataDefine.toneTableDCS.Length, TestSetup.Control<ComboBox>(form, "comboBoxTxTone2").Items.Count);
             }
         }
 
@@ -134,17 +171,26 @@ namespace CylaTo.Tests
 
                 TestSetup.Control<NumericUpDown>(form, "nudStartFreq").Value = 180m;
                 Assert.False(TestSetup.Control<Button>(form, "buttonOK").Enabled);
+                TestSetup.Invoke(form, "OnKeyDown", new KeyEventArgs(Keys.Return));
+                Assert.True(form.Visible);
                 TestSetup.Control<NumericUpDown>(form, "nudStartFreq").Value = 140m;
                 Assert.True(TestSetup.Control<Button>(form, "buttonOK").Enabled);
+                TestSetup.Invoke(form, "OnKeyDown", new KeyEventArgs(Keys.Return));
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal(140m, form.StartFreq);
             }
         }
 
         [Fact]
         public void AutoEditOkReturnsTheChosenValues()
         {
-            TestSetup.Start(ProgramType.Full);
+            // Key data that gives the model more channels than the designer's 255.
+            ETPData.KeyData = new KeyData(ProgramType.Full, CompanyType.General,
+                new Dictionary<string, ModelLimit> { { "EP-100", new ModelLimit(136, 174, 5, 21400000, 256) } });
+            ETPData.Instance = new EepromData(8192, 256);
             FormAutoEdit form = new FormAutoEdit(AutoEditTarget.RX, 136m, 174m);
             form.Show();
+            Assert.Equal(256, TestSetup.Control<NumericUpDown>(form, "nudEndCh").Value);
             Assert.True(TestSetup.Control<Panel>(form, "panelFreqLine").Visible);
             TestSetup.Control<NumericUpDown>(form, "nudStarCh").Value = 3;
             TestSetup.Control<NumericUpDown>(form, "nudEndCh").Value = 9;
