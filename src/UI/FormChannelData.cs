@@ -354,7 +354,9 @@ namespace CylaTo.UI
 
         private void buttonCancel_Click(object sender, EventArgs e)
         {
-            this.Close();
+            // Mono's Close validates every control and stays open while one refuses; a
+            // DialogResult ends the modal dialog without that.
+            this.DialogResult = DialogResult.Cancel;
         }
 
         #region Method Part
@@ -628,7 +630,7 @@ namespace CylaTo.UI
         {
             //escape key exit
             if (e.KeyCode == Keys.Escape)
-                this.Close();
+                this.DialogResult = DialogResult.Cancel;
 
             //enter key save
             if (e.KeyCode == Keys.Enter)
@@ -679,8 +681,10 @@ namespace CylaTo.UI
 
         private void FormChannelData_VisibleChanged(object sender, EventArgs e)
         {
-            // Focus returns to the Rx frequency each time the form's visibility changes.
-            numericUpDownRxFrequency.Select();
+            // Focus returns to the Rx frequency each time the form is shown. Mono would also move
+            // it while the form hides, and so check a channel name that Cancel leaves behind.
+            if (this.Visible)
+                numericUpDownRxFrequency.Select();
         }
 
         private void FormChannelData_Load(object sender, EventArgs e)
@@ -1667,6 +1671,7 @@ namespace CylaTo.UI
             // buttonCancel
             // 
             resources.ApplyResources(this.buttonCancel, "buttonCancel");
+            this.buttonCancel.CausesValidation = false;
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.UseVisualStyleBackColor = true;
             this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);

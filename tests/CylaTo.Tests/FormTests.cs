@@ -119,20 +119,32 @@ namespace CylaTo.Tests
         }
 
         [Fact]
-        public void AChannelNameTheModelCannotShowHoldsTheFocus()
+        public void AChannelNameTheModelCannotShowHoldsTheFocusButCancelCloses()
         {
             SetUpChannel(TestSetup.Start(ProgramType.Full));
             using (FormChannelData form = new FormChannelData(3))
             using (CloseMessageBoxes())
             {
-                form.Show();
                 TextBox name = TestSetup.Control<TextBox>(form, "textBoxChannelName");
-                name.Focus();
-                name.Text = "A~B";
-                TestSetup.Control<CheckBox>(form, "ckbScan").Focus();
+                Control heldBy = null;
+                bool stuck = false;
+                Timer watchdog = new Timer { Interval = 3000 };
+                watchdog.Tick += delegate { watchdog.Stop(); stuck = true; name.Text = "AB"; form.Close(); };
+                form.Shown += delegate
+                {
+                    name.Focus();
+                    name.Text = "A~B";
+                    TestSetup.Control<CheckBox>(form, "ckbScan").Focus();
+                    heldBy = form.ActiveControl;
+                    watchdog.Start();
+                    TestSetup.Control<Button>(form, "buttonCancel").PerformClick();
+                };
+                form.ShowDialog();
+                watchdog.Dispose();
 
                 Assert.Equal(1, messagesShown);
-                Assert.Same(name, form.ActiveControl);
+                Assert.Same(name, heldBy);
+                Assert.False(stuck);
             }
         }
 
