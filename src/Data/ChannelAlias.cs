@@ -17,7 +17,7 @@ namespace CylaTo.Data
         /// Encodes text; upperCase is true for EP, ES and EX, whose names are upper case. A
         /// character the radio cannot show becomes a blank.
         /// </summary>
-        public static byte[] Complie(string text, bool upperCase, bool iqModel)
+        public static byte[] Compile(string text, bool upperCase, bool iqModel)
         {
             if (upperCase)
             {

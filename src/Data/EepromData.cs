@@ -1506,23 +1506,23 @@ namespace CylaTo.Data
                     int index = (currentValue - 1) + (Line * i);
                     // The offset is computed before i advances, so grouping behaves exactly as the
                     // frequency grouping in AutoGenerator.
-                    int freq = i * Step;
+                    int toneOffset = i * Step;
                     if (direction == CylaTo.UI.Direction.Decrease)
                     {
-                        freq = -(i * Step);
+                        toneOffset = -(i * Step);
                     }
                     if (index >= 255)
                     {
                         return;
                     }
                     // The run ends at the first index past the last entry of the tone table.
-                    if (DataDefine.toneTable.Length <= StartToneIndex + freq)
+                    if (DataDefine.toneTable.Length <= StartToneIndex + toneOffset)
                     {
                         return;
                     }
                     // With direction Decrease, the run ends at the first channel whose index would
                     // go negative. The remaining channels are left unchanged rather than wrapped.
-                    if (StartToneIndex + freq < 0)
+                    if (StartToneIndex + toneOffset < 0)
                     {
                         return;
                     }
@@ -1534,12 +1534,12 @@ namespace CylaTo.Data
 
                     if (RxTone)
                     {
-                        Channels.Channel[index].RxToneIndex = StartToneIndex + freq;
+                        Channels.Channel[index].RxToneIndex = StartToneIndex + toneOffset;
                         Channels.Channel[index].CompileRxMode();
                     }
                     if (TxTone)
                     {
-                        Channels.Channel[index].TxToneIndex = StartToneIndex + freq;
+                        Channels.Channel[index].TxToneIndex = StartToneIndex + toneOffset;
                         Channels.Channel[index].CompileTxMode();
                     }
 
@@ -1553,29 +1553,29 @@ namespace CylaTo.Data
                 // channel, ignoring Tone and Line.
                 for (int currentValue = StartChannel; currentValue <= EndChannel; currentValue++)
                 {
-                    int freq = i * Step;
+                    int toneOffset = i * Step;
                     if (direction == CylaTo.UI.Direction.Decrease)
                     {
-                        freq = -(i * Step);
+                        toneOffset = -(i * Step);
                     }
 
-                    if (DataDefine.toneTable.Length <= StartToneIndex + freq)
+                    if (DataDefine.toneTable.Length <= StartToneIndex + toneOffset)
                     {
                         return;
                     }
-                    if (StartToneIndex + freq < 0)
+                    if (StartToneIndex + toneOffset < 0)
                     {
                         return;
                     }
 
                     if (RxTone)
                     {
-                        Channels.Channel[currentValue - 1].RxToneIndex = StartToneIndex + freq;
+                        Channels.Channel[currentValue - 1].RxToneIndex = StartToneIndex + toneOffset;
                         Channels.Channel[currentValue - 1].CompileRxMode();
                     }
                     if (TxTone)
                     {
-                        Channels.Channel[currentValue - 1].TxToneIndex = StartToneIndex + freq;
+                        Channels.Channel[currentValue - 1].TxToneIndex = StartToneIndex + toneOffset;
                         Channels.Channel[currentValue - 1].CompileTxMode();
                     }
 

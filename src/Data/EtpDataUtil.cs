@@ -50,7 +50,7 @@ namespace CylaTo.Data
                 data[addr] = 0xFF;
                 return;
             }
-            byte[] alias = ChannelAlias.Complie(value, baseModel != BaseModelType.TA && baseModel != BaseModelType.IQ,
+            byte[] alias = ChannelAlias.Compile(value, baseModel != BaseModelType.TA && baseModel != BaseModelType.IQ,
                                                 data[DataDefine.MODEL_DEVIDE] != 0);
             Buffer.BlockCopy(alias, 0, data, addr, Math.Min(alias.Length, len));
         }

@@ -316,11 +316,11 @@ namespace CylaTo.Data
                 iqModel = true;
             }
             byte[] alias;
-            // TA and IQ base models encode the label with the second Complie argument set to
+            // TA and IQ base models encode the label with the second Compile argument set to
             // false. Every other base model uses true.
             if (_baseModel == BaseModelType.TA || _baseModel == BaseModelType.IQ)
             {
-                alias = ChannelAlias.Complie(_menuAlias, false, iqModel);
+                alias = ChannelAlias.Compile(_menuAlias, false, iqModel);
                 for (i = 0; i < alias.Length; i++)
                 {
                     // At most 10 encoded bytes are copied. Anything longer is cut off so it cannot
@@ -332,13 +332,13 @@ namespace CylaTo.Data
                 }
                 return;
             }
-            byte[] eighteenAlias = ChannelAlias.Complie(_menuAlias, true, iqModel);
+            byte[] upperCaseAlias = ChannelAlias.Compile(_menuAlias, true, iqModel);
             // The same 10-byte limit applies to this encoding.
-            for (int i18 = 0; i18 < eighteenAlias.Length; i18++)
+            for (int j = 0; j < upperCaseAlias.Length; j++)
             {
-                if (i18 < 10)
+                if (j < 10)
                 {
-                    _etpData[index + i18] = eighteenAlias[i18];
+                    _etpData[index + j] = upperCaseAlias[j];
                 }
             }
         }

@@ -414,10 +414,10 @@ namespace CylaTo.UI
             #region MultiLanguage
             // This re-applies the resources for the current culture after the designer setup,
             // overriding the default texts.
-            System.Globalization.CultureInfo cordination = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
             System.ComponentModel.ComponentResourceManager res = new System.ComponentModel.ComponentResourceManager(typeof(FormAutoEdit));
-            res.ApplyResources(this, "$this", cordination);
-            MultiLanguage.ApplyResourceToControl(res, this, cordination);
+            res.ApplyResources(this, "$this", culture);
+            MultiLanguage.ApplyResourceToControl(res, this, culture);
             #endregion
             // User licences hide the frequency and line choices. Freq and Line then return the
             // default indexes set below (1 and 0).
@@ -429,7 +429,7 @@ namespace CylaTo.UI
             if (Target == AutoEditTarget.RX)
             {
                 // If the resource is missing, this falls back to the literal label.
-                String rx = res.GetString("RX", cordination);
+                String rx = res.GetString("RX", culture);
                 if (string.IsNullOrEmpty(rx))
                 {
                     rx = "RX";
@@ -438,7 +438,7 @@ namespace CylaTo.UI
             }
             else
             {
-                String tx = res.GetString("TX", cordination);
+                String tx = res.GetString("TX", culture);
                 if (string.IsNullOrEmpty(tx))
                 {
                     tx = "TX";
@@ -446,7 +446,7 @@ namespace CylaTo.UI
                 textBoxTarget.Text = tx;
             }
 
-            this.labelTarget.Text = res.GetString("labelTarget.Text", cordination);
+            this.labelTarget.Text = res.GetString("labelTarget.Text", culture);
             this.textBoxTarget.ReadOnly = true;
             // This field only shows the target and is never edited.
             this.textBoxTarget.Enabled = false;

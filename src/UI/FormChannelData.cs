@@ -274,7 +274,7 @@ namespace CylaTo.UI
             _channel.CustomDSCEnabled = cbCustomTone.Checked;
 
             // An empty custom-tone field switches the custom tone off here. The block after
-            // ComplieCustomTune still writes the type and data while the checkbox is checked.
+            // CompileCustomTone still writes the type and data while the checkbox is checked.
             if (cbCustomTone.Checked == true)
             {
                 if (nudCustomToneData.Text == string.Empty)
@@ -331,7 +331,7 @@ namespace CylaTo.UI
 
             // UCtcss is one table shared by every channel, not part of _channel. Pressing OK on
             // any channel rewrites all twenty custom tones for all channels.
-            ComplieCustomTune();
+            CompileCustomTone();
 
             if (cbCustomTone.Checked == true)
             {
@@ -758,7 +758,7 @@ namespace CylaTo.UI
                 ckbBCLO.Checked = false;
             }
             // 'User TCTCSS
-            ReverseCustomTune();
+            ReverseCustomTone();
             // 'CustomDCS
             cbCustomTone.Checked = _channel.CustomDSCEnabled;
 
@@ -938,10 +938,10 @@ namespace CylaTo.UI
         }
 
         // 'CustomCTCSS 
-        private void ComplieCustomTune()
+        private void CompileCustomTone()
         {
             // Decimal.ToString uses the current culture; 88.5 becomes "88,5" where the decimal
-            // separator is a comma. ReverseCustomTune parses with the same culture.
+            // separator is a comma. ReverseCustomTone parses with the same culture.
             ETPData.Instance.UCtcss.Tone1 = this.nudCustomTone1.Value.ToString();
             ETPData.Instance.UCtcss.Tone2 = this.nudCustomTone2.Value.ToString();
             ETPData.Instance.UCtcss.Tone3 = this.nudCustomTone3.Value.ToString();
@@ -965,7 +965,7 @@ namespace CylaTo.UI
         }
 
         // 'CustomCTCSS String Reverse
-        private void ReverseCustomTune()
+        private void ReverseCustomTone()
         {
             // An empty entry leaves the control at its current value. Convert.ToDecimal returns 0
             // for a null string. A value above the control maximum of 300 makes the Value setter
@@ -1298,7 +1298,7 @@ namespace CylaTo.UI
         {
             // The custom tones are stored in the shared table on every tab switch. Leaving the
             // second tab commits them even if the dialog is later cancelled.
-            ComplieCustomTune();
+            CompileCustomTone();
             InitUI_Tone();
         }
 
