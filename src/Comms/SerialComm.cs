@@ -233,7 +233,7 @@ namespace CylaTo.Comms
               Thread.Sleep(LOOP_WAIT_TIME);
             }
 
-            count = System.Convert.ToInt32(rb);
+            count = rb;
 
             for (int k = 0; k < LOOP_MAX_COUNT; k++)
             {
@@ -259,7 +259,7 @@ namespace CylaTo.Comms
 
             // Progress is measured from addr, so a range starting above zero still runs from 0 to
             // 100 percent.
-            int perWriteData = ((int)(t + count - addr) * 100) / (last_addr - addr);
+            int perWriteData = ((t + count - addr) * 100) / (last_addr - addr);
             OnData(this, new MyArgs(perWriteData, String.Format("Write Data : {0:D}%", perWriteData)));
 
             // The device's checksum must match the sum of the block sent; a mismatch stops the
@@ -435,7 +435,7 @@ namespace CylaTo.Comms
               Thread.Sleep(LOOP_WAIT_TIME);
             }
 
-            count = System.Convert.ToInt32(rb);
+            count = rb;
 
             for (int k = 0; k < LOOP_MAX_COUNT; k++)
             {
@@ -667,7 +667,7 @@ namespace CylaTo.Comms
               Thread.Sleep(LOOP_WAIT_TIME);
             }
 
-            count = System.Convert.ToInt32(rb);
+            count = rb;
 
             for (int k = 0; k < LOOP_MAX_COUNT; k++)
             {

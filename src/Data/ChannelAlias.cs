@@ -11,7 +11,7 @@ namespace CylaTo.Data
     public static class ChannelAlias
     {
         internal const string Characters = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ -+*/.,:#()&!?'_=<>abcdefghijklmnopqrstuvwxyz";
-        private const byte Blank = 36;
+        internal const byte Blank = 36;
 
         /// <summary>
         /// Encodes text; upperCase is true for EP, ES and EX, whose names are upper case. A

@@ -835,14 +835,14 @@ namespace CylaTo.Data
                 byte mdl = Convert.ToByte(model);
                 if (mdl >= 100)
                 {
-                    _etpData[DataDefine.MODEL_DEVIDE] = Convert.ToByte(1);
+                    _etpData[DataDefine.MODEL_DEVIDE] = 1;
                     // For example, an enum value of 103 stores 3 in the low 5 bits.
                     _etpData[DataDefine.MODEL] = Convert.ToByte((mdl - 100) & 0x1f);
                 }
             }
             else // EP,TA,EX,ES
             {
-                _etpData[DataDefine.MODEL_DEVIDE] = Convert.ToByte(0);
+                _etpData[DataDefine.MODEL_DEVIDE] = 0;
                 // Only the low 5 bits of the enum value are kept. For example, a value of 33 would
                 // store 1, so two models 32 apart would collide here.
                 _etpData[DataDefine.MODEL] = Convert.ToByte(Convert.ToByte(model) & 0x1f);

@@ -43,7 +43,7 @@ namespace CylaTo.Data
         {
             for (int i = 0; i < len; i++)
             {
-                data[addr + i] = 36;
+                data[addr + i] = ChannelAlias.Blank;
             }
             if (string.IsNullOrEmpty(value))
             {

@@ -299,7 +299,7 @@ namespace CylaTo.Data
                 _etpData[index] = 0xFF;
                 for (i = 1; i < 10; i++)
                 {
-                    _etpData[index + i] = Convert.ToByte(36);
+                    _etpData[index + i] = ChannelAlias.Blank;
                 }
                 return;
             }
@@ -308,7 +308,7 @@ namespace CylaTo.Data
             // encoded bytes leaves no stale bytes from an older, longer label.
             for (i = 0; i < 10; i++)
             {
-                _etpData[index + i] = Convert.ToByte(36);
+                _etpData[index + i] = ChannelAlias.Blank;
             }
             bool iqModel = false;
             if (_etpData[DataDefine.MODEL_DEVIDE] != 0)
@@ -670,7 +670,7 @@ namespace CylaTo.Data
             // Bit 7 is the On/Off flag, so it is masked off and one is added to the low seven
             // bits. For example, a stored 0x85 reads as number 6, enabled. The setter writes its
             // value without subtracting one.
-            return Convert.ToInt32((_etpData[address] & 127) + 1);
+            return (_etpData[address] & 127) + 1;
         }
 
         /// <summary>

@@ -13,8 +13,8 @@ namespace CylaTo.UI
         private readonly AutoEditTarget target;
         private int startChannel = 1;
         private int endChannel = 255;
-        private decimal startFreq = (decimal)DataDefine.TUNE100START;
-        private readonly decimal endFreq = (decimal)DataDefine.TUNE100START;
+        private decimal startFreq = DataDefine.TUNE100START;
+        private readonly decimal endFreq = DataDefine.TUNE100START;
         private decimal freqStep = Convert.ToDecimal(12.5);
         private BandType band;
         private SwitchType scan;
@@ -454,11 +454,11 @@ namespace CylaTo.UI
             this.nudStarCh.Value = new decimal(1);
             this.nudStarCh.Minimum = new decimal(1);
             // The channel range follows the loaded image, not the designer's limit of 255.
-            this.nudStarCh.Maximum = (decimal)ETPData.Instance.MaxCH;
+            this.nudStarCh.Maximum = ETPData.Instance.MaxCH;
 
             this.nudEndCh.Minimum = new decimal(1);
-            this.nudEndCh.Maximum = (decimal)ETPData.Instance.MaxCH;
-            this.nudEndCh.Value = (decimal)ETPData.Instance.MaxCH;
+            this.nudEndCh.Maximum = ETPData.Instance.MaxCH;
+            this.nudEndCh.Value = ETPData.Instance.MaxCH;
 
             // Setting Value raises ValueChanged, which sets OK's enabled state against the range
             // given to the constructor.
@@ -478,8 +478,8 @@ namespace CylaTo.UI
             this.startFreq = this.nudStartFreq.Value;
             this.freqStep = this.nudFreqStep.Value;
             // Freq and Line hold list indexes, not the displayed text.
-            this.freq = Convert.ToInt32(this.comboBoxFreq.SelectedIndex);
-            this.line = Convert.ToInt32(this.comboBoxLine.SelectedIndex);
+            this.freq = this.comboBoxFreq.SelectedIndex;
+            this.line = this.comboBoxLine.SelectedIndex;
             
             // If neither option is available, Narrow is reported.
             if (this.rbWide.Checked)
@@ -552,8 +552,6 @@ namespace CylaTo.UI
 
         private void FormAutoEdit_Load(object sender, EventArgs e)
         {
-            string str = string.Empty;
-            String ver = string.Empty;
             int rVer = 0;
 
             try
@@ -563,9 +561,7 @@ namespace CylaTo.UI
                 // bandwidth choice is locked.
                 if (DataDefine.Version != "Unknown")
                 {
-                    str = DataDefine.Version;
-                    ver = str.Remove(0, 3);
-                    rVer = int.Parse(ver);
+                    rVer = int.Parse(DataDefine.Version.Remove(0, 3));
 
                     if (rVer >= 21018)
                     {

@@ -197,7 +197,6 @@ namespace CylaTo.UI
         public void ModelCheck()
         {
             string sVersion = DataDefine.Version;
-            string sTemp = String.Empty;
             int iVersion = 0;
 
             if (sVersion != "Unknown")
@@ -205,8 +204,7 @@ namespace CylaTo.UI
                 // The first three characters are dropped and the rest must be all digits, or
                 // int.Parse throws. For a version made of a three-character prefix plus "21018",
                 // iVersion is 21018 and bandwidth editing is disabled.
-                sTemp = sVersion.Remove(0, 3);
-                iVersion = int.Parse(sTemp);
+                iVersion = int.Parse(sVersion.Remove(0, 3));
             }
 
             // "Unknown" is treated like a new version, so bandwidth editing is disabled.
@@ -1192,13 +1190,11 @@ namespace CylaTo.UI
         /// <param name="Enabled"></param>
         private void SetTxPanelEnabled(bool Enabled)
         {
-            bool blFlag = Enabled;
-
             this.SuspendLayout();
 
-            labelFrequencyTx.Enabled = blFlag;
-            numericUpDownTxFrequency.Enabled = blFlag;
-            labelFrequencyTxMhz.Enabled = blFlag;
+            labelFrequencyTx.Enabled = Enabled;
+            numericUpDownTxFrequency.Enabled = Enabled;
+            labelFrequencyTxMhz.Enabled = Enabled;
 
             this.ResumeLayout(true);
         }
