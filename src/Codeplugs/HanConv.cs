@@ -20,12 +20,3 @@ namespace CylaTo.Codeplugs
         }
     }
 }
-
-// FormChannelData imports these namespaces; nothing in this program lives in them.
-namespace CylaTo.ETP.Codeplugs.Zone
-{
-}
-
-namespace CylaTo.Configuration
-{
-}

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using CylaTo.Codeplugs;
-using CylaTo.ETP.Codeplugs.Zone;
 using System.Collections.Generic;
-using CylaTo.Configuration;
 
 namespace CylaTo.UI
 {
